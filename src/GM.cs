@@ -124,6 +124,8 @@ public class GM : MonoBehaviour {
 	
 	private void ContinueTrue(){
 		print("Player Saved");
+		// ContinueSystem has taken the continue's gems from the save.
+		gems = PlayerPrefs.GetInt("gems");
 		player.GetComponent<Player>().playerSaved();
 	}
 	
