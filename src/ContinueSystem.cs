@@ -124,13 +124,13 @@ public class ContinueSystem : MonoBehaviour {
 		totalGems = PlayerPrefs.GetInt("gems");
 		currentProgress = totalProgress;
 		
-		// Once GemsNotEnough is set, this and every later call returns without charging or saving
-		// the player.
+		// Short of gems, nothing is charged and the run ends as if the offer were declined.
 		if(currentValue > totalGems){ 
 			GemsNotEnough = true;
 		}
 		
 		if(GemsNotEnough){
+			isReset = true;
 			return;
 		}
 

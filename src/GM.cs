@@ -237,7 +237,7 @@ public class GM : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(sw/2 - 125, sh/2 + 5, 250, 50), string.Empty, restart) == true){
 				PlayerPrefs.SetInt("gems", gems);
-        		PlayerPrefs.SetInt("coins", coins);
+        		PlayerPrefs.SetInt("coins", int.Parse(coinsGUI.currentValue));
 				PlayerPrefs.SetInt("score", score);
 				
 				if(score > PlayerPrefs.GetInt("hScore")){
@@ -248,7 +248,7 @@ public class GM : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(sw/2 - 125, sh/2 + 60, 250, 50), string.Empty, mainMenu) == true){
 				PlayerPrefs.SetInt("gems", gems);
-        		PlayerPrefs.SetInt("coins", coins);
+        		PlayerPrefs.SetInt("coins", int.Parse(coinsGUI.currentValue));
 				PlayerPrefs.SetInt("score", score);
 				if(score > PlayerPrefs.GetInt("hScore")){
 					PlayerPrefs.SetInt("hScore", score);

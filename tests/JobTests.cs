@@ -234,14 +234,17 @@ public class JobTests
 
 		Game.Key (KeyCode.Escape);
 		string score = Game.Hud ("score");
+		PlayerPrefs.SetInt ("coins", 8);
 		Game.Press ("restart");
 		Assert.Equal ("level 2 gamePlay", Engine.Log [^1]);
-		Assert.Equal ((score, score), (PlayerPrefs.GetInt ("score").ToString (), PlayerPrefs.GetInt ("hScore").ToString ()));
+		Assert.Equal ((score, score, 8), (PlayerPrefs.GetInt ("score").ToString (), PlayerPrefs.GetInt ("hScore").ToString (), PlayerPrefs.GetInt ("coins")));
 
 		Engine.Frame ();
 		Game.Key (KeyCode.Escape);
+		PlayerPrefs.SetInt ("coins", 9);
 		Game.Press ("mainMenu");
 		Assert.Equal ("level 0 mainMenu", Engine.Log [^1]);
+		Assert.Equal (9, PlayerPrefs.GetInt ("coins"));
 	}
 
 	[Fact]

@@ -28,7 +28,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void ContinueCostsRunOneThreeFiveAndShortGemsAreNotCharged ()
+	public void ContinueCostsRunOneThreeFiveAndShortGemsEndTheRunUncharged ()
 	{
 		Game.New ();
 		Game.Race ();
@@ -41,7 +41,12 @@ public class RuleTests
 			Engine.Frame ();
 			Assert.Equal (left, PlayerPrefs.GetInt ("gems"));
 		}
-		offer.SendMessage ("earned", "false");
+		Engine.Wait (0.6f);
+		Assert.Equal ("level 4 gameOver", Engine.Log [^1]);
+
+		Application.LoadLevel ("gamePlay");
+		Engine.Wait (0.1f);
+		GameObject.Find ("ContinueSystem").SendMessage ("earned", "false");
 		Engine.Wait (0.6f);
 		Assert.Equal ("level 4 gameOver", Engine.Log [^1]);
 	}
