@@ -99,8 +99,8 @@ public class ContinueSystem : MonoBehaviour {
 		if(isReset){
 			isReset = false;
 			print("Reset");
-			// The cost starts again from 1 on every reset.
-			currentValue = 1;
+			// The cost starts again from startValue on every reset.
+			currentValue = startValue;
 			totalGems = PlayerPrefs.GetInt("gems");
 			currentProgress = totalProgress;
 			GameObject gm = GameObject.Find("A_Manager");
