@@ -66,10 +66,9 @@ public class GM : MonoBehaviour {
 		pause = false;
 		dead = false;
 		if(PlayerPrefs.HasKey("Audio")){
-			string bol = PlayerPrefs.GetString("Audio");
             // A stored "Audio" string overrides the audioLis setting. bool.Parse throws unless the
             // text is True or False.
-            mute = bool.Parse(bol);
+            mute = bool.Parse(PlayerPrefs.GetString("Audio"));
 		}
 		gems = PlayerPrefs.GetInt("gems");
         coins = PlayerPrefs.GetInt("coins");
@@ -78,8 +77,8 @@ public class GM : MonoBehaviour {
 		gemsGUI.currentValue = gems.ToString();
 		coinsGUI.currentValue = coins.ToString();
 		scoreGUI.currentValue = score.ToString();
-		// The value -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		player = GameObject.FindGameObjectWithTag("Player");
 		faderScreen.x = (-Screen.width/1.995f);
 		faderScreen.y = -(Screen.height/2);
