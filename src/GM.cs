@@ -39,7 +39,7 @@ public class GM : MonoBehaviour {
 	private float XP;
 	private int Level;
 	private int nextLevel = 2000; // <---- 2000 for every next Level
-	private int currentLevel;
+	private int neededScore;
 	private float gotXP;
 	
 	//GUI fader
@@ -144,10 +144,10 @@ public class GM : MonoBehaviour {
 		}
 		
 		if(Level == 1){
-			currentLevel = 4000;
+			neededScore = 4000;
 			// Integer division happens before the result is stored as a float. At level 3, a score
 			// of 3000 gives 300000/8000 = 37, not 37.5.
-			gotXP = ((score*100)/currentLevel);
+			gotXP = ((score*100)/neededScore);
 			// Reaching 100 raises the level and stores XP as exactly 100. Any XP above 100 is
 			// dropped.
 			if(gotXP+XP >= 100){
@@ -159,8 +159,8 @@ public class GM : MonoBehaviour {
 		}else{
 					// Level 1 needs a score of 4000. Other levels need Level*2000+2000, so level 3
 					// needs 8000.
-					currentLevel = (Level*nextLevel)+2000;
-					gotXP = ((score*100)/currentLevel);
+					neededScore = (Level*nextLevel)+2000;
+					gotXP = ((score*100)/neededScore);
 					if(gotXP+XP >= 100){
 						PlayerPrefs.SetInt("level", (Level+1));
 						PlayerPrefs.SetFloat("xp", 100);
