@@ -34,7 +34,7 @@ public class playerSelect : MonoBehaviour
 
 	public Texture2D serverImg;
 
-	private int coins;
+	private int gems;
 
 	private AudioPlayer sound;
 
@@ -54,14 +54,14 @@ public class playerSelect : MonoBehaviour
 
 	private string unlockButton = "Unlock";
 
-	private int neededCoins = 5;
+	private int neededGems = 5;
 
 	/// <summary>
-	/// player1 mirrors "bike2" and player2 mirrors "bike3"; both hold "lock" or "unlock".
+	/// bike2 and bike3 mirror the saved keys of the same names; both hold "lock" or "unlock".
 	/// </summary>
-	private string player1;
+	private string bike2;
 
-	private string player2;
+	private string bike3;
 
 	private Vector3 playersPos;
 
@@ -76,16 +76,16 @@ public class playerSelect : MonoBehaviour
 	private void Start ()
 	{
 		this.current = 1;
-		this.coins = PlayerPrefs.GetInt ("gems");
+		this.gems = PlayerPrefs.GetInt ("gems");
 		// Only "bike2" is checked; "bike3" is expected to have been written alongside it.
 		if (PlayerPrefs.HasKey ("bike2")) {
-			this.player1 = PlayerPrefs.GetString ("bike2");
-			this.player2 = PlayerPrefs.GetString ("bike3");
+			this.bike2 = PlayerPrefs.GetString ("bike2");
+			this.bike3 = PlayerPrefs.GetString ("bike3");
 		} else {
 			PlayerPrefs.SetString ("bike2", "lock");
 			PlayerPrefs.SetString ("bike3", "lock");
-			this.player1 = PlayerPrefs.GetString ("bike2");
-			this.player2 = PlayerPrefs.GetString ("bike3");
+			this.bike2 = PlayerPrefs.GetString ("bike2");
+			this.bike3 = PlayerPrefs.GetString ("bike3");
 		}
 		this.players = GameObject.Find ("Players");
 		if (GameObject.Find ("AudioPlayer") != null) {
@@ -100,10 +100,8 @@ public class playerSelect : MonoBehaviour
 	public void CurrencyEarned (string message)
 	{
 		this.isEarning = false;
-		int earned = int.Parse (message);
-		int gems = PlayerPrefs.GetInt ("gems");
-		PlayerPrefs.SetInt ("gems", gems + earned);
-		this.coins = PlayerPrefs.GetInt ("gems");
+		PlayerPrefs.SetInt ("gems", PlayerPrefs.GetInt ("gems") + int.Parse (message));
+		this.gems = PlayerPrefs.GetInt ("gems");
 	}
 
 	private void Update ()
@@ -151,16 +149,16 @@ public class playerSelect : MonoBehaviour
 			// movePlayer never clears showLock when moving to bike 1; this branch does.
 			if (this.showLock) {
 				if (this.current == 2) {
-					this.neededCoins = 5;
+					this.neededGems = 5;
 				} else if (this.current == 3) {
-					this.neededCoins = 10;
+					this.neededGems = 10;
 				} else if (this.current == 1) {
 					this.showLock = false;
 				}
 				// The label change shows on the next OnGUI pass.
 				this.selectBtn = "Unlock";
 				GUI.DrawTexture (new Rect (screenWidth / 4.15f, screenHeight / 5.17f, screenWidth / 1.93f, screenHeight / 2.59f), this.lockTexture);
-				GUI.Box (new Rect ((float)(Screen.width / 2 - 150), (float)(Screen.height / 2 + 60), 300f, 35f), "Unlock For " + this.neededCoins.ToString () + " Coins");
+				GUI.Box (new Rect ((float)(Screen.width / 2 - 150), (float)(Screen.height / 2 + 60), 300f, 35f), "Unlock For " + this.neededGems.ToString () + " Coins");
 			} else {
 				this.selectBtn = "Select";
 			}
@@ -188,7 +186,7 @@ public class playerSelect : MonoBehaviour
 				// current changes at once while the rack slides for 1 second, so Select during the
 				// slide acts on the new bike.
 				iTween.MoveTo (this.players, this.playersPos, 1f);
-				if (this.player2 == "lock") {
+				if (this.bike3 == "lock") {
 					this.showLock = true;
 				} else {
 					this.showLock = false;
@@ -198,7 +196,7 @@ public class playerSelect : MonoBehaviour
 				this.playersPos = this.players.transform.position;
 				this.playersPos.x = this.pos2;
 				iTween.MoveTo (this.players, this.playersPos, 1f);
-				if (this.player1 == "lock") {
+				if (this.bike2 == "lock") {
 					this.showLock = true;
 				} else {
 					this.showLock = false;
@@ -215,7 +213,7 @@ public class playerSelect : MonoBehaviour
 				this.playersPos = this.players.transform.position;
 				this.playersPos.x = this.pos3;
 				iTween.MoveTo (this.players, this.playersPos, 1f);
-				if (this.player2 == "lock") {
+				if (this.bike3 == "lock") {
 					this.showLock = true;
 				} else {
 					this.showLock = false;
@@ -227,7 +225,7 @@ public class playerSelect : MonoBehaviour
 				this.playersPos = this.players.transform.position;
 				this.playersPos.x = this.pos2;
 				iTween.MoveTo (this.players, this.playersPos, 1f);
-				if (this.player1 == "lock") {
+				if (this.bike2 == "lock") {
 					this.showLock = true;
 				} else {
 					this.showLock = false;
@@ -248,12 +246,12 @@ public class playerSelect : MonoBehaviour
 	{
 		Rect rect = this.windowRect;
 		if (this.current == 2) {
-			this.neededCoins = 5;
+			this.neededGems = 5;
 		} else if (this.current == 3) {
-			this.neededCoins = 10;
+			this.neededGems = 10;
 		}
 		// When short of gems, the button reads "Get Gems" and loads the race instead of unlocking.
-		if (this.coins >= this.neededCoins) {
+		if (this.gems >= this.neededGems) {
 			this.heading = "Are You Sure To Unlock This.?";
 			this.unlockButton = "Unlock";
 		} else {
@@ -262,19 +260,19 @@ public class playerSelect : MonoBehaviour
 		}
 		GUI.Label (new Rect (20f, 30f, rect.width - 20f, 40f), this.heading, this.headingStyle);
 		if (GUI.Button (new Rect (50f, rect.height - 60f, 150f, 40f), this.unlockButton, this.selectStyle)) {
-			if (this.coins >= this.neededCoins) {
+			if (this.gems >= this.neededGems) {
 				if (this.current == 2) {
 					PlayerPrefs.SetString ("bike2", "unlock");
-					this.player1 = "unlock";
+					this.bike2 = "unlock";
 				} else if (this.current == 3) {
 					PlayerPrefs.SetString ("bike3", "unlock");
-					this.player2 = "unlock";
+					this.bike3 = "unlock";
 				}
 				// Deducts from the cached count, e.g. 12 gems minus 10 for bike 3 leaves 8, and
 				// stores the result.
-				int value = this.coins - this.neededCoins;
+				int value = this.gems - this.neededGems;
 				PlayerPrefs.SetInt ("gems", value);
-				this.coins = value;
+				this.gems = value;
 				this.showNoty = false;
 				this.showLock = false;
 			} else {
