@@ -29,7 +29,7 @@ public class mainMenu : MonoBehaviour
 	/// Negative half-screen offsets centre the inset on the GUITexture's position, e.g. 800x480
 	/// gives (-400, -240, 800, 480).
 	/// </summary>
-	private Rect bgRect = new Rect ((float)(-Screen.width / 2), (float)(-Screen.height / 2), (float)Screen.width, (float)Screen.height);
+	private Rect bgRect = new Rect (-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
 
 	private void Start ()
 	{
@@ -59,7 +59,7 @@ public class mainMenu : MonoBehaviour
 		this.bg = GameObject.Find ("background");
 		this.bg.GetComponent<GUITexture> ().pixelInset = this.bgRect;
 		if (this.audioPlayer == null) {
-			this.audioPlayer = (GameObject.Find ("AudioPlayer").GetComponent (typeof(AudioPlayer)) as AudioPlayer);
+			this.audioPlayer = GameObject.Find ("AudioPlayer").GetComponent<AudioPlayer> ();
 		}
 		// Time scale persists across scene loads, so it is reset here for the menu to run at
 		// normal speed.
@@ -118,8 +118,8 @@ public class mainMenu : MonoBehaviour
 	private void OnGUI ()
 	{
 		GUI.depth = 0;
-		float screenWidth = (float)Screen.width;
-		float screenHeight = (float)Screen.height;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
 		// The default skin makes the otherwise blank buttons visible for layout checks.
 		if (this.buttonView) {
 			GUI.skin = null;

@@ -29,7 +29,7 @@ public class oneTwoThree : MonoBehaviour
 	private void OnGUI ()
 	{
 		if (!oneTwoThree.isGo) {
-			GUI.Label (new Rect ((float)(Screen.width / 2 - 50), (float)(Screen.height / 2 - 50), 100f, 100f), Mathf.CeilToInt (this.time).ToString (), this.style);
+			GUI.Label (new Rect (Screen.width / 2 - 50, Screen.height / 2 - 50, 100f, 100f), Mathf.CeilToInt (this.time).ToString (), this.style);
 		}
 	}
 }

@@ -71,7 +71,7 @@ public class playerSelect : MonoBehaviour
 
 	private bool isEarning;
 
-	private Rect windowRect = new Rect ((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 400f, 200f);
+	private Rect windowRect = new Rect (Screen.width / 2 - 200, Screen.height / 2 - 200, 400f, 200f);
 
 	private void Start ()
 	{
@@ -110,23 +110,23 @@ public class playerSelect : MonoBehaviour
 
 	private void OnGUI ()
 	{
-		float screenWidth = (float)Screen.width;
-		float screenHeight = (float)Screen.height;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
 		if (Input.GetKeyUp (KeyCode.Escape)) {
 			Application.LoadLevel (0);
 		}
 		// While isEarning, only the full-screen wait box is drawn.
 		if (!this.isEarning) {
 			if (this.isButtons) {
-				if (GUI.Button (new Rect (10f, (float)(Screen.height / 2 - 35), 100f, 70f), string.Empty, this.prevStyle)) {
+				if (GUI.Button (new Rect (10f, Screen.height / 2 - 35, 100f, 70f), string.Empty, this.prevStyle)) {
 					this.movePlayer (this.current, true);
 				}
-				if (GUI.Button (new Rect ((float)(Screen.width - 110), (float)(Screen.height / 2 - 35), 100f, 70f), string.Empty, this.nextStyle)) {
+				if (GUI.Button (new Rect (Screen.width - 110, Screen.height / 2 - 35, 100f, 70f), string.Empty, this.nextStyle)) {
 					this.movePlayer (this.current, false);
 				}
 			}
 			GUI.Box (new Rect (10f, screenHeight - 50f, 150f, 40f), "Gems: " + PlayerPrefs.GetInt ("gems").ToString (), this.coinsStyle);
-			if (GUI.Button (new Rect ((float)(Screen.width / 2 - 100), (float)(Screen.height - 100), 200f, 50f), this.selectBtn, this.selectStyle)) {
+			if (GUI.Button (new Rect (Screen.width / 2 - 100, Screen.height - 100, 200f, 50f), this.selectBtn, this.selectStyle)) {
 				// A locked bike opens the unlock window instead of being selected.
 				if (this.showLock) {
 					this.showNoty = true;
@@ -158,7 +158,7 @@ public class playerSelect : MonoBehaviour
 				// The label change shows on the next OnGUI pass.
 				this.selectBtn = "Unlock";
 				GUI.DrawTexture (new Rect (screenWidth / 4.15f, screenHeight / 5.17f, screenWidth / 1.93f, screenHeight / 2.59f), this.lockTexture);
-				GUI.Box (new Rect ((float)(Screen.width / 2 - 150), (float)(Screen.height / 2 + 60), 300f, 35f), "Unlock For " + this.neededGems.ToString () + " Coins");
+				GUI.Box (new Rect (Screen.width / 2 - 150, Screen.height / 2 + 60, 300f, 35f), "Unlock For " + this.neededGems.ToString () + " Coins");
 			} else {
 				this.selectBtn = "Select";
 			}
@@ -244,7 +244,6 @@ public class playerSelect : MonoBehaviour
 	/// </summary>
 	private void dataWindow (int windowID)
 	{
-		Rect rect = this.windowRect;
 		if (this.current == 2) {
 			this.neededGems = 5;
 		} else if (this.current == 3) {
@@ -258,8 +257,8 @@ public class playerSelect : MonoBehaviour
 			this.heading = "No Enough Gems.! Want More Gems.?";
 			this.unlockButton = "Get Gems";
 		}
-		GUI.Label (new Rect (20f, 30f, rect.width - 20f, 40f), this.heading, this.headingStyle);
-		if (GUI.Button (new Rect (50f, rect.height - 60f, 150f, 40f), this.unlockButton, this.selectStyle)) {
+		GUI.Label (new Rect (20f, 30f, this.windowRect.width - 20f, 40f), this.heading, this.headingStyle);
+		if (GUI.Button (new Rect (50f, this.windowRect.height - 60f, 150f, 40f), this.unlockButton, this.selectStyle)) {
 			if (this.gems >= this.neededGems) {
 				if (this.current == 2) {
 					PlayerPrefs.SetString ("bike2", "unlock");
@@ -283,7 +282,7 @@ public class playerSelect : MonoBehaviour
 				this.sound.playSound ("button");
 			}
 		}
-		if (GUI.Button (new Rect (rect.width - 150f, rect.height - 60f, 100f, 40f), "Cancel", this.selectStyle)) {
+		if (GUI.Button (new Rect (this.windowRect.width - 150f, this.windowRect.height - 60f, 100f, 40f), "Cancel", this.selectStyle)) {
 			this.showNoty = false;
 			if (this.sound) {
 				this.sound.playSound ("button");

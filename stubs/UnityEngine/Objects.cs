@@ -62,8 +62,6 @@ namespace UnityEngine
 
 		public T GetComponent<T> () where T : Component => components.OfType<T> ().FirstOrDefault ();
 
-		public Component GetComponent (Type type) => components.FirstOrDefault (type.IsInstanceOfType);
-
 		/// <summary>Calls the method of that name on each script of the object, as a plug-in's message does.</summary>
 		public void SendMessage (string methodName, object value)
 		{
