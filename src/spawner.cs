@@ -22,10 +22,10 @@ public class spawner : MonoBehaviour
 
 	private void Start ()
 	{
-		base.StartCoroutine ("Start3");
+		base.StartCoroutine ("delayedStart");
 	}
 
-	private IEnumerator Start3 ()
+	private IEnumerator delayedStart ()
 	{
 		// Waits 4 seconds before looking up "car 1" by name.
 		yield return new WaitForSeconds (4f);
@@ -33,7 +33,7 @@ public class spawner : MonoBehaviour
 			this.zPositionObject = GameObject.Find ("car 1").transform;
 		}
 		base.StartCoroutine ("genrateObject");
-		base.StopCoroutine ("Start3");
+		base.StopCoroutine ("delayedStart");
 		yield break;
 	}
 
@@ -47,8 +47,8 @@ public class spawner : MonoBehaviour
 		if (!GM.pause && !GM.dead) {
 			// The integer Range excludes its upper bound, so any prefab can be picked; spawns land
 			// 40 units ahead of the tracked z.
-			GameObject gameObject = UnityEngine.Object.Instantiate (this.objects [UnityEngine.Random.Range (0, this.objects.Length)], new Vector3 (UnityEngine.Random.Range (this.xMinusPosition, this.xPlusPosition), this.yPosition, this.zPositionObject.position.z + 40f), Quaternion.identity) as GameObject;
-			gameObject.transform.parent = this.parentTransform;
+			GameObject spawned = UnityEngine.Object.Instantiate (this.objects [UnityEngine.Random.Range (0, this.objects.Length)], new Vector3 (UnityEngine.Random.Range (this.xMinusPosition, this.xPlusPosition), this.yPosition, this.zPositionObject.position.z + 40f), Quaternion.identity) as GameObject;
+			spawned.transform.parent = this.parentTransform;
 		}
 		base.StartCoroutine ("genrateObject");
 		yield break;
